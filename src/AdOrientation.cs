@@ -1,0 +1,8 @@
+/// <summary>
+/// Layout direction option, horizontal or vertical.
+/// </summary>
+public enum AdOrientation
+{
+	HORIZONTAL,
+	VERTICAL
+}

@@ -1,0 +1,98 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Plays one warning clip while any "Monster"-tagged object is within 30 units, and stops it once
+/// every tracked one is beyond 30.
+/// </summary>
+public class ZombieSound : MonoBehaviour 
+{
+    public AudioSource Enemy;
+    public AudioClip EnemyPlay;
+
+    public AudioClip[] concrete, wood, dirt, metal, water, stone, pesok;
+    public GameObject mp;
+
+    private int Zombies, Stop;
+    private bool Mp;
+    public RigidController controller1;
+    private bool step = true;
+
+
+
+    public float audioStepLengthCrouch = 0.65f;
+    public float audioStepLengthWalk = 0.45f;
+    public float audioStepLengthRun = 0.25f;
+
+    public float walkSpeed = 8;
+    public float runSpeed = 12;
+
+    List<GameObject> DistTo = new List<GameObject>();
+    List<GameObject> enemy = new List<GameObject>();
+
+    void Awake()
+    {
+        if (GameObject.FindGameObjectWithTag("MP") != null)
+        {
+        // In a scene with an "MP" object, only the locally owned instance keeps running this
+        // script.
+        if (!networkView.isMine)
+           enabled = false;
+        controller1 = GetComponent<RigidController>();
+        }
+    }
+
+	void Update () {
+
+        Zombies = GameObject.FindGameObjectsWithTag("Monster").Length;
+
+        // The cached list is refilled when the monster count rises and emptied when it falls, so
+        // it never mirrors the scene exactly.
+        if (enemy.Count < Zombies) // добавление нового елемента
+        {
+            enemy.AddRange(GameObject.FindGameObjectsWithTag("Monster"));
+        }
+        else if (enemy.Count > Zombies) // удаление елемента
+        {
+            enemy.Clear();
+            DistTo.Clear();
+        }
+
+
+        foreach (var tag in enemy)
+        {
+            var h = Vector3.Distance(transform.position, tag.transform.position);
+
+            // Only the monster that starts the clip is added to DistTo; others in range while it
+            // plays are not tracked.
+            if (h < 30 && !Enemy.audio.isPlaying)
+            {
+                Enemy.audio.clip = EnemyPlay;
+                Enemy.audio.Play();
+                DistTo.Add(tag);
+            }
+        }
+        foreach (var tag in DistTo)
+        {
+            var h = Vector3.Distance(transform.position, tag.transform.position);
+            // Stop counts far monsters this frame and is only reset in the branch below, so it
+            // must equal DistTo.Count in the same frame.
+            if (h > 30)
+                Stop++;
+        }
+
+        // остановка звука далеко
+        if (Stop == DistTo.Count)
+        {
+            Enemy.audio.Stop();
+            DistTo.Clear();
+            Stop = 0;
+            enemy.Clear();
+        }
+	}
+
+    void OnCollisionStay(Collision col)
+    {
+
+    }
+}
