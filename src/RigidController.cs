@@ -1,0 +1,51 @@
+using UnityEngine;
+
+/// <summary>
+/// Moves the player along its own facing, from the joystick on mobile or from the Horizontal and
+/// Vertical axes on desktop, and sets AnimState for PlayerAnimation: 0 idle, 1 crouching still,
+/// 2 jumping, 3 walking, 4 running, 5 sneaking.
+/// </summary>
+public class RigidController : MonoBehaviour {
+	
+	public Inventory inv;
+	public bool mobile;
+	public EasyJoystick GoJoystick;
+	// A swing holds the player still until this time.
+	public float timer;
+	public int AnimState;
+	
+	void Update () {
+		
+		if(inv.death || timer > Time.timeSinceLevelLoad){
+			return;
+		}
+		Vector2 move;
+		bool run;
+		if(mobile){
+			// A joystick pushed past half runs.
+			move = GoJoystick.JoystickAxis;
+			run = move.magnitude > 0.5f;
+		} else {
+			move = new Vector2(Input.GetAxis("Horizontal"), Input.GetAxis("Vertical"));
+			run = Input.GetKey(KeyCode.LeftShift);
+		}
+		bool moving = move.magnitude > 0;
+		float speed = 4;
+		if(!mobile && Input.GetKey(KeyCode.Space)){
+			AnimState = 2;
+		} else if(!mobile && Input.GetKey(KeyCode.C)){
+			AnimState = moving ? 5 : 1;
+			speed = 2;
+		} else if(!moving){
+			AnimState = 0;
+		} else if(run){
+			AnimState = 4;
+			speed = 8;
+		} else {
+			AnimState = 3;
+		}
+		transform.position += (transform.forward * move.y + transform.right * move.x) * speed * Time.deltaTime;
+		
+	}
+	
+}
