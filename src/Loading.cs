@@ -179,7 +179,7 @@ public class Loading : MonoBehaviour
 					{
 						inv.Items[i].Text = inv.Form[1].Crafts[0].Img;
 					}
-					else if(inv.Items[i].Active == "Wall1")
+					else if(inv.Items[i].Active == "Wall")
 					{
 						inv.Items[i].Text = inv.Form[1].Crafts[1].Img;
 					}
@@ -190,7 +190,7 @@ public class Loading : MonoBehaviour
 						inv.Items[i].Name = inv.Form[1].Crafts[2].Name;
 						inv.Items[i].Disc = inv.Form[1].Crafts[2].About;
 					}
-					else if(inv.Items[i].Active == "Trap1")
+					else if(inv.Items[i].Active == "Trap")
 					{
 						inv.Items[i].Text = inv.Form[1].Crafts[3].Img;
 					}

@@ -61,17 +61,16 @@ public class Saving : MonoBehaviour {
 		writer.WriteLine(Player.transform.position.x);
 		writer.WriteLine(Player.transform.position.y);
 		writer.WriteLine(Player.transform.position.z);
-		// These are Quaternion components, not Euler angles. w is not written.
-		writer.WriteLine(Player.transform.rotation.x);
-		writer.WriteLine(Player.transform.rotation.y);
-		writer.WriteLine(Player.transform.rotation.z);
+		// Euler angles in degrees, as Loading reads them.
+		writer.WriteLine(Player.transform.eulerAngles.x);
+		writer.WriteLine(Player.transform.eulerAngles.y);
+		writer.WriteLine(Player.transform.eulerAngles.z);
 		writer.WriteLine(inv.Heath);
 		writer.WriteLine(inv.Radiation);
 		writer.WriteLine(inv.Oxygen);
 		writer.WriteLine(inv.Hunger);
 		writer.WriteLine(inv.Temperature);
-		// The counts are in this order, but the structure blocks below put StoneWall before Roof.
-		// A loader must follow each order exactly as written.
+		// The counts are in the order of the structure blocks below, which Loading follows.
 		writer.WriteLine(Stool.Length);
 		writer.WriteLine(Table.Length);
 		writer.WriteLine(Trap1.Length);
@@ -79,8 +78,8 @@ public class Saving : MonoBehaviour {
 		writer.WriteLine(Wall2.Length);
 		writer.WriteLine(BasicFire.Length);
 		writer.WriteLine(Bench.Length);
-		writer.WriteLine(Roof.Length);
 		writer.WriteLine(StoneWall.Length);
+		writer.WriteLine(Roof.Length);
 		writer.WriteLine(Shack.Length);
 		writer.WriteLine(BArrow.Length);
 		// No item count is written. A loader must already know inv.Items.Length, and changing that
@@ -100,99 +99,99 @@ public class Saving : MonoBehaviour {
 		for (int i = 0; i < Stool.Length; i++) 
 		{
 			// Structure blocks store rotation before position, the reverse of the player lines.
-			writer.WriteLine(Stool[i].transform.rotation.x);
-			writer.WriteLine(Stool[i].transform.rotation.y);
-			writer.WriteLine(Stool[i].transform.rotation.z);
+			writer.WriteLine(Stool[i].transform.eulerAngles.x);
+			writer.WriteLine(Stool[i].transform.eulerAngles.y);
+			writer.WriteLine(Stool[i].transform.eulerAngles.z);
 			writer.WriteLine(Stool[i].transform.position.x);
 			writer.WriteLine(Stool[i].transform.position.y);
 			writer.WriteLine(Stool[i].transform.position.z);
 		}
 		for (int i = 0; i < Table.Length; i++) 
 		{
-			writer.WriteLine(Table[i].transform.rotation.x);
-			writer.WriteLine(Table[i].transform.rotation.y);
-			writer.WriteLine(Table[i].transform.rotation.z);
+			writer.WriteLine(Table[i].transform.eulerAngles.x);
+			writer.WriteLine(Table[i].transform.eulerAngles.y);
+			writer.WriteLine(Table[i].transform.eulerAngles.z);
 			writer.WriteLine(Table[i].transform.position.x);
 			writer.WriteLine(Table[i].transform.position.y);
 			writer.WriteLine(Table[i].transform.position.z);
 		}
 		for (int i = 0; i < Trap1.Length; i++) 
 		{
-			writer.WriteLine(Trap1[i].transform.rotation.x);
-			writer.WriteLine(Trap1[i].transform.rotation.y);
-			writer.WriteLine(Trap1[i].transform.rotation.z);
+			writer.WriteLine(Trap1[i].transform.eulerAngles.x);
+			writer.WriteLine(Trap1[i].transform.eulerAngles.y);
+			writer.WriteLine(Trap1[i].transform.eulerAngles.z);
 			writer.WriteLine(Trap1[i].transform.position.x);
 			writer.WriteLine(Trap1[i].transform.position.y);
 			writer.WriteLine(Trap1[i].transform.position.z);
 		}
 		for (int i = 0; i < Wall1.Length; i++) 
 		{
-			writer.WriteLine(Wall1[i].transform.rotation.x);
-			writer.WriteLine(Wall1[i].transform.rotation.y);
-			writer.WriteLine(Wall1[i].transform.rotation.z);
+			writer.WriteLine(Wall1[i].transform.eulerAngles.x);
+			writer.WriteLine(Wall1[i].transform.eulerAngles.y);
+			writer.WriteLine(Wall1[i].transform.eulerAngles.z);
 			writer.WriteLine(Wall1[i].transform.position.x);
 			writer.WriteLine(Wall1[i].transform.position.y);
 			writer.WriteLine(Wall1[i].transform.position.z);
 		}
 		for (int i = 0; i < Wall2.Length; i++)
 		{
-			writer.WriteLine(Wall2[i].transform.rotation.x);
-			writer.WriteLine(Wall2[i].transform.rotation.y);
-			writer.WriteLine(Wall2[i].transform.rotation.z);
+			writer.WriteLine(Wall2[i].transform.eulerAngles.x);
+			writer.WriteLine(Wall2[i].transform.eulerAngles.y);
+			writer.WriteLine(Wall2[i].transform.eulerAngles.z);
 			writer.WriteLine(Wall2[i].transform.position.x);
 			writer.WriteLine(Wall2[i].transform.position.y);
 			writer.WriteLine(Wall2[i].transform.position.z);
 		}
 		for (int i = 0; i < BasicFire.Length; i++) 
 		{
-			writer.WriteLine(BasicFire[i].transform.rotation.x);
-			writer.WriteLine(BasicFire[i].transform.rotation.y);
-			writer.WriteLine(BasicFire[i].transform.rotation.z);
+			writer.WriteLine(BasicFire[i].transform.eulerAngles.x);
+			writer.WriteLine(BasicFire[i].transform.eulerAngles.y);
+			writer.WriteLine(BasicFire[i].transform.eulerAngles.z);
 			writer.WriteLine(BasicFire[i].transform.position.x);
 			writer.WriteLine(BasicFire[i].transform.position.y);
 			writer.WriteLine(BasicFire[i].transform.position.z);
 		}
 		for (int i = 0; i < Bench.Length; i++) 
 		{
-			writer.WriteLine(Bench[i].transform.rotation.x);
-			writer.WriteLine(Bench[i].transform.rotation.y);
-			writer.WriteLine(Bench[i].transform.rotation.z);
+			writer.WriteLine(Bench[i].transform.eulerAngles.x);
+			writer.WriteLine(Bench[i].transform.eulerAngles.y);
+			writer.WriteLine(Bench[i].transform.eulerAngles.z);
 			writer.WriteLine(Bench[i].transform.position.x);
 			writer.WriteLine(Bench[i].transform.position.y);
 			writer.WriteLine(Bench[i].transform.position.z);
 		}
 		for (int i = 0; i < StoneWall.Length; i++) 
 		{
-			writer.WriteLine(StoneWall[i].transform.rotation.x);
-			writer.WriteLine(StoneWall[i].transform.rotation.y);
-			writer.WriteLine(StoneWall[i].transform.rotation.z);
+			writer.WriteLine(StoneWall[i].transform.eulerAngles.x);
+			writer.WriteLine(StoneWall[i].transform.eulerAngles.y);
+			writer.WriteLine(StoneWall[i].transform.eulerAngles.z);
 			writer.WriteLine(StoneWall[i].transform.position.x);
 			writer.WriteLine(StoneWall[i].transform.position.y);
 			writer.WriteLine(StoneWall[i].transform.position.z);
 		}
 		for (int i = 0; i < Roof.Length; i++) 
 		{
-			writer.WriteLine(Roof[i].transform.rotation.x);
-			writer.WriteLine(Roof[i].transform.rotation.y);
-			writer.WriteLine(Roof[i].transform.rotation.z);
+			writer.WriteLine(Roof[i].transform.eulerAngles.x);
+			writer.WriteLine(Roof[i].transform.eulerAngles.y);
+			writer.WriteLine(Roof[i].transform.eulerAngles.z);
 			writer.WriteLine(Roof[i].transform.position.x);
 			writer.WriteLine(Roof[i].transform.position.y);
 			writer.WriteLine(Roof[i].transform.position.z);
 		}
 		for (int i = 0; i < Shack.Length; i++) 
 		{
-			writer.WriteLine(Shack[i].transform.rotation.x);
-			writer.WriteLine(Shack[i].transform.rotation.y);
-			writer.WriteLine(Shack[i].transform.rotation.z);
+			writer.WriteLine(Shack[i].transform.eulerAngles.x);
+			writer.WriteLine(Shack[i].transform.eulerAngles.y);
+			writer.WriteLine(Shack[i].transform.eulerAngles.z);
 			writer.WriteLine(Shack[i].transform.position.x);
 			writer.WriteLine(Shack[i].transform.position.y);
 			writer.WriteLine(Shack[i].transform.position.z);
 		}
 		for (int i = 0; i < BArrow.Length; i++) 
 		{
-			writer.WriteLine(BArrow[i].transform.rotation.x);
-			writer.WriteLine(BArrow[i].transform.rotation.y);
-			writer.WriteLine(BArrow[i].transform.rotation.z);
+			writer.WriteLine(BArrow[i].transform.eulerAngles.x);
+			writer.WriteLine(BArrow[i].transform.eulerAngles.y);
+			writer.WriteLine(BArrow[i].transform.eulerAngles.z);
 			writer.WriteLine(BArrow[i].transform.position.x);
 			writer.WriteLine(BArrow[i].transform.position.y);
 			writer.WriteLine(BArrow[i].transform.position.z);
