@@ -863,7 +863,7 @@ public class WeaponSystem : MonoBehaviour {
 				StoneHammer.SetActive(true);
 				IronHammer.SetActive(false);
 				Torch.SetActive(false);
-			}else if(item.Active == "IronHammer"){
+			}else if(item.Active == "IronHummer"){
 				StoneAxe.SetActive(false);
 				IronAxe.SetActive(false);
 				StonePick.SetActive(false);
@@ -1702,7 +1702,7 @@ public class WeaponSystem : MonoBehaviour {
 			IronPick.SetActive(false);
 			StoneHammer.SetActive(true);
 			IronHammer.SetActive(false);
-		}else if(item.Active == "IronHammer"){
+		}else if(item.Active == "IronHummer"){
 			StoneAxe.SetActive(false);
 			IronAxe.SetActive(false);
 			StonePick.SetActive(false);
@@ -1933,7 +1933,7 @@ public class WeaponSystem : MonoBehaviour {
 			StoneHammer.SetActive(true);
 			IronHammer.SetActive(false);
 			Torch.SetActive(false);
-		}else if(ItemName == "IronHammer"){
+		}else if(ItemName == "IronHummer"){
 			StoneAxe.SetActive(false);
 			IronAxe.SetActive(false);
 			StonePick.SetActive(false);
