@@ -61,10 +61,6 @@ public class SaveLoadTests : SceneTest {
 		}
 	}
 	
-	static void Near (Vector3 expected, Vector3 actual) {
-		Assert.InRange(Vector3.Distance(expected, actual), 0f, 0.01f);
-	}
-	
 	[Fact]
 	public void SavingWritesPoseVitalsCountsSlotsAndStructuresInOrder () {
 		Save();
