@@ -77,17 +77,17 @@ public class TrapDamage : MonoBehaviour {
 				collision.GetComponent<Inventory>().Heath -= dmg * Time.deltaTime;
 			} else if(mp){
 				networkView.RPC("AnimP", RPCMode.All);
-				collision.networkView.RPC("DamagE", RPCMode.All, dmg);
+				collision.networkView.RPC("DamagE", RPCMode.All, dmg * Time.deltaTime);
 			}
 		} else if(collision.tag == "Monster"){
 			if(!mp){
-				animation.CrossFade(animName);
+				transform.parent.animation.CrossFade(animName);
 				// Monster health is an int, so per-frame damage truncates: 30 × 0.02 = 0.6 becomes
 				// 0.
 				collision.GetComponent<AI>().mhp -= (int)(dmg * Time.deltaTime);
 			} else if(mp){
 				networkView.RPC("AnimP", RPCMode.All);
-				collision.networkView.RPC("Damage", RPCMode.All, dmg);
+				collision.networkView.RPC("Damage", RPCMode.All, (int)(dmg * Time.deltaTime));
 			}
 		}
 		
