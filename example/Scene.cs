@@ -15,7 +15,7 @@ public static class Scene {
 	static readonly List<GameObject> roots = new List<GameObject>();
 	static GameObject prefabs;
 	
-	// A new object: inactive at the root until Activate, or under the parent.
+	// A new object: inactive at the root until Activate, or at the parent's origin.
 	public static GameObject Make (string name, string tag = "Untagged", Transform parent = null) {
 		GameObject go = new GameObject(name);
 		go.tag = tag;
@@ -24,6 +24,8 @@ public static class Scene {
 			roots.Add(go);
 		} else {
 			go.transform.parent = parent;
+			go.transform.localPosition = Vector3.zero;
+			go.transform.localRotation = Quaternion.identity;
 		}
 		return go;
 	}
