@@ -74,10 +74,7 @@ static class Program {
 		inv.Items[1] = Scene.Slot("Wall", 2);
 		inv.curItem = inv.Items[0];
 		Camera cam = Scene.MainCamera(new Vector3(0, 4.6f, -4.5f), new Vector3(0, 2.5f, 0));
-		MouseOrbit orbit = cam.gameObject.AddComponent<MouseOrbit>();
-		orbit.inv = inv;
-		orbit.target = Scene.Make("CameraTarget", "Untagged", inv.transform).transform;
-		orbit.target.localPosition = new Vector3(0, 2.5f, 0);
+		Scene.Orbit(cam, inv);
 		Scene.Ground();
 		Scene.Tree(new Vector3(0, 0, 3), 5);
 		Scene.Rock(new Vector3(5, 0, 5), 3, 3, 3);

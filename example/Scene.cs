@@ -167,6 +167,15 @@ public static class Scene {
 		return go.AddComponent<Camera>();
 	}
 	
+	// MouseOrbit on the camera, turning around a point above the player's head.
+	public static MouseOrbit Orbit (Camera cam, Inventory inv) {
+		MouseOrbit orbit = cam.gameObject.AddComponent<MouseOrbit>();
+		orbit.inv = inv;
+		orbit.target = Make("CameraTarget", "Untagged", inv.transform).transform;
+		orbit.target.localPosition = new Vector3(0, 2.5f, 0);
+		return orbit;
+	}
+	
 	// The attack button, at the bottom right of a 1920x1080 screen.
 	public static EasyButton Button () {
 		EasyButton button = Make("AttackButton").AddComponent<EasyButton>();
