@@ -10,6 +10,7 @@ using Xunit;
 public abstract class SceneTest {
 	
 	protected EasyButton button;
+	protected Camera cam;
 	
 	protected SceneTest () {
 		Host.Reset();
@@ -28,7 +29,7 @@ public abstract class SceneTest {
 		if(slots.Length > 0){
 			inv.curItem = inv.Items[0];
 		}
-		Scene.MainCamera(new Vector3(0, 1.5f, 0), aim);
+		cam = Scene.MainCamera(new Vector3(0, 1.5f, 0), aim);
 		Scene.Ground();
 		return inv;
 	}
