@@ -12,12 +12,10 @@ namespace UnityEngine {
 	}
 
 	public static class Random {
-		static int start;
 		static System.Random numbers = new System.Random();
 
 		public static int seed {
-			get { return start; }
-			set { start = value; numbers = new System.Random(value); }
+			set { numbers = new System.Random(value); }
 		}
 
 		// The max is exclusive.
