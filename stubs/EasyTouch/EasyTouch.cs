@@ -15,7 +15,7 @@ public class EasyTouch : MonoBehaviour {
 	public static event Action<Gesture> On_TouchStart, On_TouchDown, On_TouchUp;
 	public static event Action<Gesture> On_TouchStart2Fingers, On_TouchDown2Fingers, On_TouchUp2Fingers;
 
-	static bool Up (Touch t) {
+	internal static bool Up (Touch t) {
 		return t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled;
 	}
 
@@ -64,7 +64,7 @@ public class EasyButton : MonoBehaviour {
 	void Update () {
 		bool held = Input.GetMouseButton(0) && area.Contains(Input.mousePosition);
 		foreach(Touch t in Input.touches){
-			held = held || t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled && area.Contains(t.position);
+			held = held || !EasyTouch.Up(t) && area.Contains(t.position);
 		}
 		bool was = buttonState == ButtonState.Down || buttonState == ButtonState.Press;
 		buttonState = held ? (was ? ButtonState.Press : ButtonState.Down) : (was ? ButtonState.Up : ButtonState.None);
@@ -87,7 +87,7 @@ public class EasyJoystick : MonoBehaviour {
 		JoystickAxis = new Vector2(0, 0);
 		joystickIndex = -1;
 		foreach(Touch t in Input.touches){
-			if(t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled && area.Contains(t.position)){
+			if(!EasyTouch.Up(t) && area.Contains(t.position)){
 				Vector2 offset = (t.position - new Vector2(area.x + area.width / 2, area.y + area.height / 2)) / (Math.Min(area.width, area.height) / 2);
 				JoystickAxis = offset.magnitude > 1 ? offset / offset.magnitude : offset;
 				joystickIndex = t.fingerId + 1;

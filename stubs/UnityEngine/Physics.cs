@@ -40,7 +40,7 @@ namespace UnityEngine {
 		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) {
 			hitInfo = new RaycastHit();
 			Vector3 d = direction.normalized;
-			foreach(Collider c in Live()){
+			foreach(Collider c in Live().Where(box => !box.isTrigger)){
 				Bounds b = c.bounds;
 				float near = float.NegativeInfinity, far = float.PositiveInfinity;
 				int face = -1;
@@ -58,7 +58,7 @@ namespace UnityEngine {
 					}
 					far = Math.Min(far, Math.Max(t1, t2));
 				}
-				if(c.isTrigger || face < 0 || near <= 0 || near > far || near > maxDistance || hitInfo.collider != null && near >= hitInfo.distance){
+				if(face < 0 || near <= 0 || near > far || near > maxDistance || hitInfo.collider != null && near >= hitInfo.distance){
 					continue;
 				}
 				Vector3 normal = Vector3.zero;
