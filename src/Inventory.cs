@@ -36,16 +36,18 @@ public class Inventory : MonoBehaviour {
 	/// </summary>
 	public Item curItem {
 		get {
-			if(hand == null){
-				Item empty = new Item();
-				empty.Active = "";
-				return empty;
-			}
-			return hand;
+			return hand ?? Empty();
 		}
 		set {
 			hand = value;
 		}
+	}
+	
+	// An empty slot, or an empty hand: nothing in it, and Active "".
+	static Item Empty(){
+		Item empty = new Item();
+		empty.Active = "";
+		return empty;
 	}
 	
 	public void AddStone(int n){
@@ -102,8 +104,7 @@ public class Inventory : MonoBehaviour {
 				if(hand == slot){
 					hand = null;
 				}
-				Items[i] = new Item();
-				Items[i].Active = "";
+				Items[i] = Empty();
 			}
 		}
 		
