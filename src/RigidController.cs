@@ -1,9 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// Moves the player along its own facing, from the joystick on mobile or from the Horizontal and
-/// Vertical axes on desktop, and sets AnimState for PlayerAnimation: 0 idle, 1 crouching still,
-/// 2 jumping, 3 walking, 4 running, 5 sneaking.
+/// Moves the player from the joystick on mobile or from the Horizontal and Vertical axes on desktop,
+/// turning it while it moves to the main camera's yaw so that forward is where the camera looks, and
+/// sets AnimState for PlayerAnimation: 0 idle, 1 crouching still, 2 jumping, 3 walking, 4 running,
+/// 5 sneaking. Online, another player's copy is moved by its own peer: this one stops on it.
 /// </summary>
 public class RigidController : MonoBehaviour {
 	
@@ -13,6 +14,12 @@ public class RigidController : MonoBehaviour {
 	// A swing holds the player still until this time.
 	public float timer;
 	public int AnimState;
+	
+	void Start () {
+		if(GameObject.FindWithTag("MP") != null && !networkView.isMine){
+			enabled = false;
+		}
+	}
 	
 	void Update () {
 		
@@ -43,6 +50,9 @@ public class RigidController : MonoBehaviour {
 			speed = 8;
 		} else {
 			AnimState = 3;
+		}
+		if(moving){
+			transform.rotation = Quaternion.Euler(0, Camera.main.transform.eulerAngles.y, 0);
 		}
 		transform.position += (transform.forward * move.y + transform.right * move.x) * speed * Time.deltaTime;
 		

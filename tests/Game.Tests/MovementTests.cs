@@ -48,6 +48,32 @@ public class MovementTests : SceneTest {
 	}
 	
 	[Fact]
+	public void ForwardIsWhereTheMainCameraLooksAndHorizontalGoesToItsRight () {
+		Inventory inv = Player(new Vector3(-5, 1.5f, 0));
+		Scene.Activate();
+		Input.SetAxis("Vertical", 1);
+		Host.Step(50);
+		Near(new Vector3(-4, 0, 0), inv.transform.position);
+		Input.SetAxis("Vertical", 0);
+		Input.SetAxis("Horizontal", 1);
+		Host.Step(50);
+		Near(new Vector3(-4, 0, 4), inv.transform.position);
+	}
+	
+	[Fact]
+	public void OnlineACopyStaysPutWhileTheOwnerMoves () {
+		Online(NetworkPeerType.Server);
+		Inventory inv = Player(new Vector3(0, 0, 5));
+		Inventory copy = Scene.Player(new Vector3(6, 0, 6), Scene.Button(), null);
+		copy.networkView.isMine = false;
+		Scene.Activate();
+		Input.SetAxis("Vertical", 1);
+		Host.Step(50);
+		Near(new Vector3(0, 0, 4), inv.transform.position);
+		Assert.Equal(new Vector3(6, 0, 6), copy.transform.position);
+	}
+	
+	[Fact]
 	public void ASwingHoldsThePlayerAndItsClipAndADeadPlayerPlaysDeath () {
 		Inventory inv = Player(new Vector3(0, 0, 5));
 		Animation clips = inv.GetComponent<PlayerAnimation>().Animation.animation;
