@@ -10,7 +10,8 @@ public class Gesture {
 	public float twoFingerDistance;
 }
 
-// Placed once in a scene; raises the events in its Update.
+// Placed once in a scene; raises the events in its Update. A touch is down in every frame it is held,
+// its first too: the frame it begins raises Start, then Down.
 public class EasyTouch : MonoBehaviour {
 	public static event Action<Gesture> On_TouchStart, On_TouchDown, On_TouchUp;
 	public static event Action<Gesture> On_TouchStart2Fingers, On_TouchDown2Fingers, On_TouchUp2Fingers;
@@ -30,7 +31,10 @@ public class EasyTouch : MonoBehaviour {
 			Gesture g = new Gesture();
 			g.fingerIndex = t.fingerId;
 			g.position = t.position;
-			Raise(t.phase == TouchPhase.Began ? On_TouchStart : Up(t) ? On_TouchUp : On_TouchDown, g);
+			if(t.phase == TouchPhase.Began){
+				Raise(On_TouchStart, g);
+			}
+			Raise(Up(t) ? On_TouchUp : On_TouchDown, g);
 		}
 		if(touches.Length > 1){
 			Touch a = touches[0], b = touches[1];
@@ -38,8 +42,10 @@ public class EasyTouch : MonoBehaviour {
 			g.fingerIndex = b.fingerId;
 			g.position = (a.position + b.position) / 2;
 			g.twoFingerDistance = (a.position - b.position).magnitude;
-			bool began = a.phase == TouchPhase.Began || b.phase == TouchPhase.Began;
-			Raise(began ? On_TouchStart2Fingers : Up(a) || Up(b) ? On_TouchUp2Fingers : On_TouchDown2Fingers, g);
+			if(a.phase == TouchPhase.Began || b.phase == TouchPhase.Began){
+				Raise(On_TouchStart2Fingers, g);
+			}
+			Raise(Up(a) || Up(b) ? On_TouchUp2Fingers : On_TouchDown2Fingers, g);
 		}
 	}
 

@@ -115,22 +115,26 @@ public class MovementTests : SceneTest {
 	}
 	
 	[Fact]
-	public void ADragOnTheRightHalfTurnsTheCameraAroundThePlayerAtItsDistance () {
-		Inventory inv = Player(new Vector3(0, 0, 5));
+	public void ADragOnTheRightHalfTurnsTheCameraByItsMovesFromItsFirstFrame () {
+		Inventory inv = Player(new Vector3(0, -1, 5));
 		MouseOrbit orbit = Scene.Orbit(cam, inv);
+		orbit.distance = 6;
+		orbit.xSpeed = 150;
+		orbit.ySpeed = 90;
 		Scene.Activate();
 		Host.Step(2);
-		Input.SetTouches(new Touch(0, new Vector2(1500, 500), TouchPhase.Began));
+		float yaw = orbit.x, pitch = orbit.y;
+		Input.SetTouches(new Touch(0, new Vector2(1250, 420), TouchPhase.Began));
 		Host.Step();
-		float yaw = 0;
-		for(int i = 1; i <= 5; i++){
-			yaw = i == 4 ? orbit.x : yaw;
-			Input.SetTouches(new Touch(0, new Vector2(1500 + 10 * i, 500), TouchPhase.Moved));
+		for(int i = 1; i <= 6; i++){
+			Input.SetTouches(new Touch(0, new Vector2(1250 + 12 * i, 420), TouchPhase.Moved));
 			Host.Step();
 		}
-		Close(yaw + 9.6f, orbit.x);
+		// Each 12 px frame turns 12 / 25 * xSpeed * distance * 0.02 = 8.64 degrees.
+		Close(yaw + 51.84f, orbit.x);
+		Close(pitch, orbit.y);
 		Close(orbit.x, cam.transform.eulerAngles.y);
-		Close(5, Vector3.Distance(cam.transform.position, orbit.target.position));
+		Close(6, Vector3.Distance(cam.transform.position, orbit.target.position));
 	}
 	
 	[Fact]
