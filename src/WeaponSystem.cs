@@ -930,6 +930,9 @@ public class WeaponSystem : MonoBehaviour {
 		}else if(!ItemGet && doing == "GetItem"){
 			AttackEB.NormalTexture = GetT;
 			AttackEB.ActiveTexture = GetT;
+		}else if(!ItemGet && doing == "Torch"){
+			AttackEB.NormalTexture = TorchT;
+			AttackEB.ActiveTexture = TorchT;
 		}else if(!ItemGet && doing == ""){
 			AttackEB.NormalTexture = LegT;
 			AttackEB.ActiveTexture = LegT;

@@ -215,4 +215,18 @@ public class ActionTests : SceneTest {
 		Scene.Tap(button);
 		Assert.Equal(1, Count("Wall1"));
 	}
+	
+	[Fact]
+	public void OnlineOnMobileTheButtonShowsTheTorchWithTheTorchInHand () {
+		Online(NetworkPeerType.Server);
+		Inventory inv = Player(new Vector3(0, 0, 5), Scene.Slot("IronAxe", 0, true), Scene.Slot("Torch"));
+		inv.RC.mobile = true;
+		WeaponSystem ws = inv.GetComponent<WeaponSystem>();
+		Scene.Activate();
+		Host.Step(3);
+		Assert.Same(ws.AxeT, button.NormalTexture);
+		inv.curItem = inv.Items[1];
+		Host.Step(3);
+		Assert.Same(ws.TorchT, button.NormalTexture);
+	}
 }
