@@ -12,6 +12,17 @@ public class ActionTests : SceneTest {
 		return string.Join(",", models.Where(m => ((GameObject)Scene.Get(ws, m)).activeSelf));
 	}
 	
+	// On mobile, the attack button's texture with the first slot in hand, then with the second.
+	Texture2D[] OnMobileTakeEachSlot (Inventory inv) {
+		inv.RC.mobile = true;
+		Scene.Activate();
+		Host.Step(3);
+		Texture2D first = button.NormalTexture;
+		inv.curItem = inv.Items[1];
+		Host.Step(3);
+		return new Texture2D[] { first, button.NormalTexture };
+	}
+	
 	[Fact]
 	public void GatheringTakesOneIntoTheInventoryForEachButtonDownAndRemovesAnEmptyPile () {
 		Inventory inv = Player(new Vector3(0, 0, 5));
@@ -204,14 +215,10 @@ public class ActionTests : SceneTest {
 	[Fact]
 	public void OnMobileTheButtonShowsTheTextureOfTheCurrentAction () {
 		Inventory inv = Player(new Vector3(0, 0, 5), Scene.Slot("StoneAxe", 0, true), Scene.Slot("Wall", 1));
-		inv.RC.mobile = true;
 		WeaponSystem ws = inv.GetComponent<WeaponSystem>();
-		Scene.Activate();
-		Host.Step(3);
-		Assert.Same(ws.AxeT, button.NormalTexture);
-		inv.curItem = inv.Items[1];
-		Host.Step(3);
-		Assert.Same(ws.InstallT, button.NormalTexture);
+		Texture2D[] shown = OnMobileTakeEachSlot(inv);
+		Assert.Same(ws.AxeT, shown[0]);
+		Assert.Same(ws.InstallT, shown[1]);
 		Scene.Tap(button);
 		Assert.Equal(1, Count("Wall1"));
 	}
@@ -220,13 +227,9 @@ public class ActionTests : SceneTest {
 	public void OnlineOnMobileTheButtonShowsTheTorchWithTheTorchInHand () {
 		Online(NetworkPeerType.Server);
 		Inventory inv = Player(new Vector3(0, 0, 5), Scene.Slot("IronAxe", 0, true), Scene.Slot("Torch"));
-		inv.RC.mobile = true;
 		WeaponSystem ws = inv.GetComponent<WeaponSystem>();
-		Scene.Activate();
-		Host.Step(3);
-		Assert.Same(ws.AxeT, button.NormalTexture);
-		inv.curItem = inv.Items[1];
-		Host.Step(3);
-		Assert.Same(ws.TorchT, button.NormalTexture);
+		Texture2D[] shown = OnMobileTakeEachSlot(inv);
+		Assert.Same(ws.AxeT, shown[0]);
+		Assert.Same(ws.TorchT, shown[1]);
 	}
 }
