@@ -72,8 +72,11 @@ public class AI : MonoBehaviour
     float timer2;
     void Start () {
         animation.wrapMode = WrapMode.Loop;
-        target = GameObject.FindWithTag("Player").transform;
-        inv = target.GetComponent<Inventory>();
+        if (GameObject.FindWithTag("Player") != null)
+        {
+            target = GameObject.FindWithTag("Player").transform;
+            inv = target.GetComponent<Inventory>();
+        }
     }
  
     void Update () {
@@ -159,10 +162,14 @@ public class AI : MonoBehaviour
         }
         else
         {
-           target = GameObject.FindWithTag("Player").transform;
+           GameObject player = GameObject.FindWithTag("Player");
+           target = player != null ? player.transform : null;
             
         }
-        inv = target.GetComponent<Inventory>();
+        if (target != null)
+        {
+            inv = target.GetComponent<Inventory>();
+        }
         if (mp && target != null)
         {
             float distance = (target.position - myTransform.position).magnitude;

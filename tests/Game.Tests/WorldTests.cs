@@ -74,10 +74,13 @@ public class WorldTests : SceneTest {
 	}
 	
 	[Fact]
-	public void OnlineAMonstersClipsGoThroughTheAnimRpc () {
+	public void OnlineAMonsterWaitsForAPlayerAndItsClipsGoThroughTheAnimRpc () {
 		Online(NetworkPeerType.Server);
-		Inventory inv = Walker(Vector3.zero);
 		AI monster = Monster(new Vector3(0, 0, 8), 10);
+		Scene.Activate();
+		Host.Step(5);
+		Assert.Equal(new Vector3(0, 0, 8), monster.transform.position);
+		Inventory inv = Walker(Vector3.zero);
 		Scene.Activate();
 		Host.Step(25);
 		Assert.True(monster.Dog.animation.IsPlaying("walk"));
