@@ -12,13 +12,19 @@ public class NameRot : MonoBehaviour
 		// toward the camera.
 		transform.localScale = new Vector3(-0.01f, 0.01f,0.01f);
 		mesh = GetComponent<MeshRenderer>();
-		player = GameObject.FindGameObjectWithTag("MP").GetComponent<NetworkManager>().MyPlayer.GetComponent<ToNet>().Player.gameObject;
+		GameObject mp = GameObject.FindGameObjectWithTag("MP");
+		if(mp != null && mp.GetComponent<NetworkManager>().MyPlayer != null)
+		{
+			player = GameObject.FindGameObjectWithTag("MP").GetComponent<NetworkManager>().MyPlayer.GetComponent<ToNet>().Player.gameObject;
+		}
 	}
 	void LateUpdate () 
 	{
-		if(player == null)
+		GameObject mp = GameObject.FindGameObjectWithTag("MP");
+		if(player == null && mp != null && mp.GetComponent<NetworkManager>().MyPlayer != null)
 		{
-			// Retried every frame while the local player is not yet assigned.
+			// Retried every frame while there is no network manager or its local player is not yet
+			// assigned.
 			player = GameObject.FindGameObjectWithTag("MP").GetComponent<NetworkManager>().MyPlayer.GetComponent<ToNet>().Player.gameObject;
 		}
 		if(player != null)

@@ -78,9 +78,9 @@ public class OnlineTests : SceneTest {
 	[Fact]
 	public void SetUsernameNamesThePlayerAndItsLabelWhichFacesTheCameraWithinThirtyUnits () {
 		NetworkManager nm = Online(NetworkPeerType.Server);
-		nm.MyPlayer = Scene.Make("Local root");
-		ToNet net = nm.MyPlayer.AddComponent<ToNet>();
-		GameObject local = Scene.Make("Local", "Player", nm.MyPlayer.transform);
+		GameObject localRoot = Scene.Make("Local root");
+		ToNet net = localRoot.AddComponent<ToNet>();
+		GameObject local = Scene.Make("Local", "Player", localRoot.transform);
 		net.Player = local.AddComponent<NetworkView>();
 		net.cam = Scene.Make("Camera", "Untagged", local.transform).AddComponent<Camera>();
 		net.cam.transform.localPosition = new Vector3(3, 2, -5);
@@ -97,6 +97,9 @@ public class OnlineTests : SceneTest {
 		Scene.Activate();
 		Host.Step();
 		other.networkView.RPC("SetUsername", RPCMode.AllBuffered, "Ann");
+		Host.Step();
+		Assert.True(mesh.enabled);
+		nm.MyPlayer = localRoot;
 		Assert.Equal(new string[] { "Ann", "Ann", "Ann", "Ann" }, new string[] { other.name, root.name, label.name, sync.Name.text });
 		Assert.True(label.GetComponent<NameRot>().enabled);
 		Host.Step();
