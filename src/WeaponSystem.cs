@@ -999,7 +999,7 @@ public class WeaponSystem : MonoBehaviour {
 				if(Network.isServer){
 					Network.Instantiate(BasicFireSpawn,BasicFireTransform.transform.position,BasicFireTransform.transform.rotation,0);
 				}else{
-					networkView.RPC("Spawn",RPCMode.Server,0);
+					networkView.RPC("Spawn",RPCMode.Server,0,BasicFireTransform.transform.position,BasicFireTransform.transform.rotation);
 				}
 				BasicFire.SetActive(false);
 				BasicFireRed.SetActive(false);
@@ -1025,7 +1025,7 @@ public class WeaponSystem : MonoBehaviour {
 				if(Network.isServer){
 					Network.Instantiate(WallSpawn,WallTransform.transform.position,WallTransform.transform.rotation,0);
 				}else{
-					networkView.RPC("Spawn",RPCMode.Server,1);
+					networkView.RPC("Spawn",RPCMode.Server,1,WallTransform.transform.position,WallTransform.transform.rotation);
 				}
 				Wall.SetActive(false);
 				WallRed.SetActive(false);
@@ -1053,7 +1053,7 @@ public class WeaponSystem : MonoBehaviour {
 					// BArrowTransform, unlike the other buildables.
 					Network.Instantiate(BArrowSpawn,BArrowTransform.transform.position,BArrow.transform.rotation,0);
 				}else{
-					networkView.RPC("Spawn",RPCMode.Server,10);
+					networkView.RPC("Spawn",RPCMode.Server,10,BArrowTransform.transform.position,BArrowTransform.transform.rotation);
 				}
 				BArrow.SetActive(false);
 				BArrowRed.SetActive(false);
@@ -1079,7 +1079,7 @@ public class WeaponSystem : MonoBehaviour {
 				if(Network.isServer){
 					Network.Instantiate(Wall2Spawn,Wall2Transform.transform.position,Wall2Transform.transform.rotation,0);
 				}else{
-					networkView.RPC("Spawn",RPCMode.Server,2);
+					networkView.RPC("Spawn",RPCMode.Server,2,Wall2Transform.transform.position,Wall2Transform.transform.rotation);
 				}
 				Wall2.SetActive(false);
 				Wall2Red.SetActive(false);
@@ -1105,7 +1105,7 @@ public class WeaponSystem : MonoBehaviour {
 				if(Network.isServer){
 					Network.Instantiate(RoofSpawn,RoofTransform.transform.position,RoofTransform.transform.rotation,0);
 				}else{
-					networkView.RPC("Spawn",RPCMode.Server,7);
+					networkView.RPC("Spawn",RPCMode.Server,7,RoofTransform.transform.position,RoofTransform.transform.rotation);
 				}
 				Roof.SetActive(false);
 				RoofRed.SetActive(false);
@@ -1131,7 +1131,7 @@ public class WeaponSystem : MonoBehaviour {
 				if(Network.isServer){
 					Network.Instantiate(ShackSpawn,ShackTransform.transform.position,ShackTransform.transform.rotation,0);
 				}else{
-					networkView.RPC("Spawn",RPCMode.Server,9);
+					networkView.RPC("Spawn",RPCMode.Server,9,ShackTransform.transform.position,ShackTransform.transform.rotation);
 				}
 				Shack.SetActive(false);
 				ShackRed.SetActive(false);
@@ -1157,7 +1157,7 @@ public class WeaponSystem : MonoBehaviour {
 				if(Network.isServer){
 					Network.Instantiate(StoneWallSpawn,StoneWallTransform.transform.position,StoneWallTransform.transform.rotation,0);
 				}else{
-					networkView.RPC("Spawn",RPCMode.Server,8);
+					networkView.RPC("Spawn",RPCMode.Server,8,StoneWallTransform.transform.position,StoneWallTransform.transform.rotation);
 				}
 				StoneWall.SetActive(false);
 				StoneWallRed.SetActive(false);
@@ -1183,7 +1183,7 @@ public class WeaponSystem : MonoBehaviour {
 				if(Network.isServer){
 					Network.Instantiate(TrapSpawn,TrapTransform.transform.position,TrapTransform.transform.rotation,0);
 				}else{
-					networkView.RPC("Spawn",RPCMode.Server,3);
+					networkView.RPC("Spawn",RPCMode.Server,3,TrapTransform.transform.position,TrapTransform.transform.rotation);
 				}
 				Trap.SetActive(false);
 				TrapRed.SetActive(false);
@@ -1209,7 +1209,7 @@ public class WeaponSystem : MonoBehaviour {
 				if(Network.isServer){
 					Network.Instantiate(BenchSpawn,BenchTransform.transform.position,BenchTransform.transform.rotation,0);
 				}else{
-					networkView.RPC("Spawn",RPCMode.Server,4);
+					networkView.RPC("Spawn",RPCMode.Server,4,BenchTransform.transform.position,BenchTransform.transform.rotation);
 				}
 				Bench.SetActive(false);
 				BenchRed.SetActive(false);
@@ -1235,7 +1235,7 @@ public class WeaponSystem : MonoBehaviour {
 				if(Network.isServer){
 					Network.Instantiate(StoolSpawn,StoolTransform.transform.position,StoolTransform.transform.rotation,0);
 				}else{
-					networkView.RPC("Spawn",RPCMode.Server,5);
+					networkView.RPC("Spawn",RPCMode.Server,5,StoolTransform.transform.position,StoolTransform.transform.rotation);
 				}
 				Stool.SetActive(false);
 				StoolRed.SetActive(false);
@@ -1261,7 +1261,7 @@ public class WeaponSystem : MonoBehaviour {
 				if(Network.isServer){
 					Network.Instantiate(TableSpawn,TableTransform.transform.position,TableTransform.transform.rotation,0);
 				}else{
-					networkView.RPC("Spawn",RPCMode.Server,6);
+					networkView.RPC("Spawn",RPCMode.Server,6,TableTransform.transform.position,TableTransform.transform.rotation);
 				}
 				Table.SetActive(false);
 				TableRed.SetActive(false);
@@ -1336,7 +1336,7 @@ public class WeaponSystem : MonoBehaviour {
 					if(Network.isServer){
 						Network.Instantiate(BasicFireSpawn,BasicFireTransform.transform.position,BasicFireTransform.transform.rotation,0);
 					}else{
-						networkView.RPC("Spawn",RPCMode.Server,0);
+						networkView.RPC("Spawn",RPCMode.Server,0,BasicFireTransform.transform.position,BasicFireTransform.transform.rotation);
 					}
 					BasicFire.SetActive(false);
 					BasicFireRed.SetActive(false);
@@ -1364,7 +1364,7 @@ public class WeaponSystem : MonoBehaviour {
 					if(Network.isServer){
 						Network.Instantiate(WallSpawn,WallTransform.transform.position,WallTransform.transform.rotation,0);
 					}else{
-						networkView.RPC("Spawn",RPCMode.Server,1);
+						networkView.RPC("Spawn",RPCMode.Server,1,WallTransform.transform.position,WallTransform.transform.rotation);
 					}
 					Wall.SetActive(false);
 					WallRed.SetActive(false);
@@ -1392,7 +1392,7 @@ public class WeaponSystem : MonoBehaviour {
 					if(Network.isServer){
 						Network.Instantiate(BArrowSpawn,BArrowTransform.transform.position,BArrowTransform.transform.rotation,0);
 					}else{
-						networkView.RPC("Spawn",RPCMode.Server,10);
+						networkView.RPC("Spawn",RPCMode.Server,10,BArrowTransform.transform.position,BArrowTransform.transform.rotation);
 					}
 					BArrow.SetActive(false);
 					BArrowRed.SetActive(false);
@@ -1420,7 +1420,7 @@ public class WeaponSystem : MonoBehaviour {
 					if(Network.isServer){
 						Network.Instantiate(RoofSpawn,RoofTransform.transform.position,RoofTransform.transform.rotation,0);
 					}else{
-						networkView.RPC("Spawn",RPCMode.Server,7);
+						networkView.RPC("Spawn",RPCMode.Server,7,RoofTransform.transform.position,RoofTransform.transform.rotation);
 					}
 					Roof.SetActive(false);
 					RoofRed.SetActive(false);
@@ -1448,7 +1448,7 @@ public class WeaponSystem : MonoBehaviour {
 					if(Network.isServer){
 						Network.Instantiate(ShackSpawn,ShackTransform.transform.position,ShackTransform.transform.rotation,0);
 					}else{
-						networkView.RPC("Spawn",RPCMode.Server,9);
+						networkView.RPC("Spawn",RPCMode.Server,9,ShackTransform.transform.position,ShackTransform.transform.rotation);
 					}
 					Shack.SetActive(false);
 					ShackRed.SetActive(false);
@@ -1476,7 +1476,7 @@ public class WeaponSystem : MonoBehaviour {
 					if(Network.isServer){
 						Network.Instantiate(StoneWallSpawn,StoneWallTransform.transform.position,StoneWallTransform.transform.rotation,0);
 					}else{
-						networkView.RPC("Spawn",RPCMode.Server,8);
+						networkView.RPC("Spawn",RPCMode.Server,8,StoneWallTransform.transform.position,StoneWallTransform.transform.rotation);
 					}
 					StoneWall.SetActive(false);
 					StoneWallRed.SetActive(false);
@@ -1504,7 +1504,7 @@ public class WeaponSystem : MonoBehaviour {
 					if(Network.isServer){
 						Network.Instantiate(Wall2Spawn,Wall2Transform.transform.position,Wall2Transform.transform.rotation,0);
 					}else{
-						networkView.RPC("Spawn",RPCMode.Server,2);
+						networkView.RPC("Spawn",RPCMode.Server,2,Wall2Transform.transform.position,Wall2Transform.transform.rotation);
 					}
 					Wall2.SetActive(false);
 					Wall2Red.SetActive(false);
@@ -1532,7 +1532,7 @@ public class WeaponSystem : MonoBehaviour {
 					if(Network.isServer){
 						Network.Instantiate(TrapSpawn,TrapTransform.transform.position,TrapTransform.transform.rotation,0);
 					}else{
-						networkView.RPC("Spawn",RPCMode.Server,3);
+						networkView.RPC("Spawn",RPCMode.Server,3,TrapTransform.transform.position,TrapTransform.transform.rotation);
 					}
 					Trap.SetActive(false);
 					TrapRed.SetActive(false);
@@ -1560,7 +1560,7 @@ public class WeaponSystem : MonoBehaviour {
 					if(Network.isServer){
 						Network.Instantiate(BenchSpawn,BenchTransform.transform.position,BenchTransform.transform.rotation,0);
 					}else{
-						networkView.RPC("Spawn",RPCMode.Server,4);
+						networkView.RPC("Spawn",RPCMode.Server,4,BenchTransform.transform.position,BenchTransform.transform.rotation);
 					}
 					Bench.SetActive(false);
 					BenchRed.SetActive(false);
@@ -1588,7 +1588,7 @@ public class WeaponSystem : MonoBehaviour {
 					if(Network.isServer){
 						Network.Instantiate(StoolSpawn,StoolTransform.transform.position,StoolTransform.transform.rotation,0);
 					}else{
-						networkView.RPC("Spawn",RPCMode.Server,5);
+						networkView.RPC("Spawn",RPCMode.Server,5,StoolTransform.transform.position,StoolTransform.transform.rotation);
 					}
 					Stool.SetActive(false);
 					StoolRed.SetActive(false);
@@ -1616,7 +1616,7 @@ public class WeaponSystem : MonoBehaviour {
 					if(Network.isServer){
 						Network.Instantiate(TableSpawn,TableTransform.transform.position,TableTransform.transform.rotation,0);
 					}else{
-						networkView.RPC("Spawn",RPCMode.Server,6);
+						networkView.RPC("Spawn",RPCMode.Server,6,TableTransform.transform.position,TableTransform.transform.rotation);
 					}
 					Table.SetActive(false);
 					TableRed.SetActive(false);
@@ -1964,43 +1964,42 @@ public class WeaponSystem : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Server side of client placement. The spawn pose comes from this player object's own
-	/// Transform helpers, which on the server belong to the client's mirrored copy. Indices that
-	/// are not listed spawn nothing.
+	/// Server side of client placement. The spawn pose is the one the client sends, taken from its
+	/// own Transform helper where its ghost stood. Indices that are not listed spawn nothing.
 	/// </summary>
-	[RPC] void Spawn(int spawnnum){
+	[RPC] void Spawn(int spawnnum, Vector3 pos, Quaternion rot){
 		if(spawnnum == 0){
-			Network.Instantiate(BasicFireSpawn,BasicFireTransform.transform.position,BasicFireTransform.transform.rotation,0);
+			Network.Instantiate(BasicFireSpawn,pos,rot,0);
 		}
 		else if(spawnnum == 1){
-			Network.Instantiate(WallSpawn,WallTransform.transform.position,WallTransform.transform.rotation,0);
+			Network.Instantiate(WallSpawn,pos,rot,0);
 		}
 		else if(spawnnum == 2){
-			Network.Instantiate(Wall2Spawn,Wall2Transform.transform.position,Wall2Transform.transform.rotation,0);
+			Network.Instantiate(Wall2Spawn,pos,rot,0);
 		}
 		else if(spawnnum == 3){
-			Network.Instantiate(TrapSpawn,TrapTransform.transform.position,TrapTransform.transform.rotation,0);
+			Network.Instantiate(TrapSpawn,pos,rot,0);
 		}
 		else if(spawnnum == 4){
-			Network.Instantiate(BenchSpawn,BenchTransform.transform.position,BenchTransform.transform.rotation,0);
+			Network.Instantiate(BenchSpawn,pos,rot,0);
 		}
 		else if(spawnnum == 5){
-			Network.Instantiate(StoolSpawn,StoolTransform.transform.position,StoolTransform.transform.rotation,0);
+			Network.Instantiate(StoolSpawn,pos,rot,0);
 		}
 		else if(spawnnum == 6){
-			Network.Instantiate(TableSpawn,TableTransform.transform.position,TableTransform.transform.rotation,0);
+			Network.Instantiate(TableSpawn,pos,rot,0);
 		}
 		else if(spawnnum == 8){
-			Network.Instantiate(StoneWallSpawn,StoneWallTransform.transform.position,StoneWallTransform.transform.rotation,0);
+			Network.Instantiate(StoneWallSpawn,pos,rot,0);
 		}
 		else if(spawnnum == 7){
-			Network.Instantiate(RoofSpawn,RoofTransform.transform.position,RoofTransform.transform.rotation,0);
+			Network.Instantiate(RoofSpawn,pos,rot,0);
 		}
 		else if(spawnnum == 9){
-			Network.Instantiate(ShackSpawn,ShackTransform.transform.position,ShackTransform.transform.rotation,0);
+			Network.Instantiate(ShackSpawn,pos,rot,0);
 		}
 		else if(spawnnum == 10){
-			Network.Instantiate(BArrowSpawn,BArrowTransform.transform.position,BArrowTransform.transform.rotation,0);
+			Network.Instantiate(BArrowSpawn,pos,rot,0);
 		}
 	}
 }

@@ -169,7 +169,7 @@ public class ActionTests : SceneTest {
 	}
 	
 	[Fact]
-	public void OnlineTheServerPlacesTheBuildingAndTheSpawnRpcSpawnsEachIndexsPrefab () {
+	public void OnlineTheServerPlacesTheBuildingAndTheSpawnRpcSpawnsEachIndexsPrefabAtTheClientsPose () {
 		Online(NetworkPeerType.Server);
 		Inventory inv = Player(new Vector3(0, 0, 5), Scene.Slot("Wall", 2));
 		Scene.Activate();
@@ -178,9 +178,12 @@ public class ActionTests : SceneTest {
 		Assert.Equal(1, Count("Wall1"));
 		Assert.Equal(1, inv.Items[0].howmany);
 		for(int n = 0; n < Scene.Tags.Length; n++){
-			inv.networkView.RPC("Spawn", RPCMode.Server, n);
+			inv.networkView.RPC("Spawn", RPCMode.Server, n, new Vector3(n, 0, 20), Quaternion.Euler(0, 90, 0));
 		}
 		Assert.Equal(new int[] { 1, 2, 1, 1, 1, 1, 1, 1, 1, 1, 1 }, Scene.Tags.Select(Count).ToArray());
+		GameObject roof = GameObject.FindWithTag("Roof");
+		Near(new Vector3(7, 0, 20), roof.transform.position);
+		Near(new Vector3(0, 90, 0), roof.transform.eulerAngles);
 	}
 	
 	[Fact]
