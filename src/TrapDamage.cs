@@ -80,14 +80,15 @@ public class TrapDamage : MonoBehaviour {
 				collision.networkView.RPC("DamagE", RPCMode.All, dmg * Time.deltaTime);
 			}
 		} else if(collision.tag == "Monster"){
+			// Monster health is an int: each frame takes the whole points that dmg per second
+			// passes in it, so 30 × 0.02 = 0.6 a frame still takes 30 a second.
+			int hit = Mathf.RoundToInt(dmg * Time.timeSinceLevelLoad) - Mathf.RoundToInt(dmg * (Time.timeSinceLevelLoad - Time.deltaTime));
 			if(!mp){
 				transform.parent.animation.CrossFade(animName);
-				// Monster health is an int, so per-frame damage truncates: 30 × 0.02 = 0.6 becomes
-				// 0.
-				collision.GetComponent<AI>().mhp -= (int)(dmg * Time.deltaTime);
+				collision.GetComponent<AI>().mhp -= hit;
 			} else if(mp){
 				networkView.RPC("AnimP", RPCMode.All);
-				collision.networkView.RPC("Damage", RPCMode.All, (int)(dmg * Time.deltaTime));
+				collision.networkView.RPC("Damage", RPCMode.All, hit);
 			}
 		}
 		

@@ -148,6 +148,7 @@ namespace UnityEngine {
 		public static float Atan (float f) { return (float)Math.Atan(f); }
 		public static float Clamp (float value, float min, float max) { return value < min ? min : value > max ? max : value; }
 		public static int Max (int a, int b) { return Math.Max(a, b); }
+		public static int RoundToInt (float f) { return (int)Math.Round(f); }
 	}
 
 	public struct Rect {

@@ -124,22 +124,25 @@ public class WorldTests : SceneTest {
 		Host.Step(10);
 		Assert.Equal(80, monster.mhp);
 		Assert.True(clip.IsPlaying(take));
+		trap.dmg = 30;
+		Host.Step(50);
+		Assert.Equal(50, monster.mhp);
 	}
 	
 	[Fact]
 	public void OnlineTheTrapHurtsMonstersAndPlayersThroughTheirDamageRpcs () {
 		Online(NetworkPeerType.Server);
 		Inventory inv = Walker(new Vector3(0, 0, 50));
-		TrapDamage trap = Trap(Vector3.zero, 100);
+		TrapDamage trap = Trap(Vector3.zero, 30);
 		AI monster = Monster(new Vector3(0.5f, 0, 0), 100);
 		Scene.Activate();
-		Host.Step(10);
-		Assert.Equal(80, monster.mhp);
+		Host.Step(50);
+		Assert.Equal(70, monster.mhp);
 		Assert.True(trap.transform.parent.animation.IsPlaying(take));
 		monster.transform.position = new Vector3(0, 0, 100);
 		inv.transform.position = Vector3.zero;
-		Host.Step(10);
-		Assert.InRange(inv.Heath, 79.9f, 80.1f);
+		Host.Step(50);
+		Assert.InRange(inv.Heath, 69.9f, 70.1f);
 	}
 	
 	[Fact]
