@@ -63,28 +63,28 @@ public class PlayerAnimation : MonoBehaviour {
 		}
 
 
-	// RPCMode.Others leaves out the sending instance.
+	// RPCMode.All plays the clip on this instance's own model too.
 	if (mp && timer < Time.timeSinceLevelLoad && !RC.inv.death && RC.inv.deatht < Time.timeSinceLevelLoad)
 			{
 			switch(State)
 				{
 					case 0:
-					networkView.RPC("anim",RPCMode.Others,"PlayerIdle");
+					networkView.RPC("anim",RPCMode.All,"PlayerIdle");
 					break;
 					case 1:
-					networkView.RPC("anim",RPCMode.Others,"Crouching");
+					networkView.RPC("anim",RPCMode.All,"Crouching");
 					break;
 					case 2:
-					networkView.RPC("anim",RPCMode.Others,"Jump_runing");
+					networkView.RPC("anim",RPCMode.All,"Jump_runing");
 					break;
 					case 3:
-					networkView.RPC("anim",RPCMode.Others,"walk");
+					networkView.RPC("anim",RPCMode.All,"walk");
 					break;
 					case 4:
-					networkView.RPC("anim",RPCMode.Others,"Run");
+					networkView.RPC("anim",RPCMode.All,"Run");
 					break;
 					case 5:
-					networkView.RPC("anim",RPCMode.Others,"Sneaking");
+					networkView.RPC("anim",RPCMode.All,"Sneaking");
 					break;
 				}	
 			}

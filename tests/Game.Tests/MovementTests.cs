@@ -1,4 +1,3 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -97,19 +96,16 @@ public class MovementTests : SceneTest {
 	}
 	
 	[Fact]
-	public void OnlineTheClipGoesToOtherPeersAndOnlyRemoteCopiesAreDisabled () {
+	public void OnlineTheAnimRpcPlaysTheOwnersClipsAndOnlyRemoteCopiesAreDisabled () {
 		Online(NetworkPeerType.Server);
 		Inventory inv = Player(new Vector3(0, 0, 5));
+		Animation clips = inv.GetComponent<PlayerAnimation>().Animation.animation;
 		Inventory copy = Scene.Player(new Vector3(5, 0, 0), Scene.Button(), null);
 		copy.networkView.isMine = false;
 		Scene.Activate();
-		TextWriter console = System.Console.Out;
-		StringWriter log = new StringWriter();
-		System.Console.SetOut(log);
 		Input.SetAxis("Vertical", 1);
 		Host.Step(2);
-		System.Console.SetOut(console);
-		Assert.Contains("RPC anim (Others) reaches no peer here", log.ToString());
+		Assert.True(clips.IsPlaying("walk"));
 		Assert.True(inv.GetComponent<PlayerAnimation>().enabled);
 		Assert.False(copy.GetComponent<PlayerAnimation>().enabled);
 	}
