@@ -88,6 +88,10 @@ public class PlayerAnimation : MonoBehaviour {
 					break;
 				}	
 			}
+	else if (mp && timer < Time.timeSinceLevelLoad && RC.inv.death)
+			{
+			networkView.RPC("anim",RPCMode.All,"PlayerDeath");
+			}
 	}
 
 	/// <summary>

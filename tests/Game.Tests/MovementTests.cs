@@ -96,7 +96,7 @@ public class MovementTests : SceneTest {
 	}
 	
 	[Fact]
-	public void OnlineTheAnimRpcPlaysTheOwnersClipsAndOnlyRemoteCopiesAreDisabled () {
+	public void OnlineTheAnimRpcPlaysTheOwnersClipsDeathIncludedAndOnlyRemoteCopiesAreDisabled () {
 		Online(NetworkPeerType.Server);
 		Inventory inv = Player(new Vector3(0, 0, 5));
 		Animation clips = inv.GetComponent<PlayerAnimation>().Animation.animation;
@@ -108,6 +108,9 @@ public class MovementTests : SceneTest {
 		Assert.True(clips.IsPlaying("walk"));
 		Assert.True(inv.GetComponent<PlayerAnimation>().enabled);
 		Assert.False(copy.GetComponent<PlayerAnimation>().enabled);
+		inv.Heath = 0;
+		Host.Step(2);
+		Assert.True(clips.IsPlaying("PlayerDeath"));
 	}
 	
 	[Fact]
