@@ -90,7 +90,8 @@ public class Loading : MonoBehaviour
 		// The path is joined with no separator, so the folder name is appended straight onto
 		// persistentDataPath.
 		string path = Application.persistentDataPath + "Data/Save/Save.KS";
-		StreamReader reader = new StreamReader(path);
+		// The reader is closed when the restore ends, even if it throws partway.
+		using(StreamReader reader = new StreamReader(path))
 		if(reader != null)
 		{
 			// Every pass reads one full save record; a file holding more than one record is

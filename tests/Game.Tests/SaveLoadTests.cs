@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -79,6 +80,7 @@ public class SaveLoadTests : SceneTest {
 		Save();
 		Inventory inv = Reload(1);
 		Assert.Equal(0, PlayerPrefs.GetInt("Load"));
+		Assert.DoesNotContain(folder + "Data/Save/Save.KS", new DirectoryInfo("/proc/self/fd").GetFiles().Select(fd => fd.LinkTarget));
 		Near(new Vector3(4, 1, -2), inv.transform.position);
 		Near(new Vector3(0, 90, 0), inv.transform.eulerAngles);
 		Assert.Equal(75, inv.Heath);
