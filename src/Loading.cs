@@ -245,7 +245,7 @@ public class Loading : MonoBehaviour
 					}
 					else if(inv.Items[i].Active == "Roof")
 					{
-						inv.Items[i].Text = inv.Form[0].Crafts[8].Img;
+						inv.Items[i].Text = inv.Form[1].Crafts[8].Img;
 					}
 				}
 				// Each placed object takes six lines: rotation in Euler degrees first, then

@@ -12,10 +12,10 @@ public class SaveLoadTests : SceneTest {
 		Application.persistentDataPath = folder;
 	}
 	
-	// A game played for a while: the player moved, turned and hurt, four slots in use, and a wall, two
+	// A game played for a while: the player moved, turned and hurt, five slots in use, and a wall, two
 	// stone walls and a roof placed.
 	Inventory Play () {
-		Inventory inv = Player(new Vector3(0, 0, 5), Scene.Slot("StonePick", 0, true), Scene.Slot("Wall", 3), Scene.Slot("Trap", 1), Scene.Slot("Wood", 7));
+		Inventory inv = Player(new Vector3(0, 0, 5), Scene.Slot("StonePick", 0, true), Scene.Slot("Wall", 3), Scene.Slot("Trap", 1), Scene.Slot("Wood", 7), Scene.Slot("Roof", 1));
 		inv.transform.position = new Vector3(4, 1, -2);
 		inv.transform.rotation = Quaternion.Euler(0, 90, 0);
 		inv.Heath = 75;
@@ -85,13 +85,14 @@ public class SaveLoadTests : SceneTest {
 		Near(new Vector3(0, 90, 0), inv.transform.eulerAngles);
 		Assert.Equal(75, inv.Heath);
 		Assert.Equal(20, inv.Hunger);
-		Assert.Equal(new string[] { "StonePick", "Wall", "Trap", "Wood", "", "" }, System.Array.ConvertAll(inv.Items, item => item.Active));
-		Assert.Equal(new int[] { 0, 3, 1, 7, 0, 0 }, System.Array.ConvertAll(inv.Items, item => item.howmany));
+		Assert.Equal(new string[] { "StonePick", "Wall", "Trap", "Wood", "Roof", "" }, System.Array.ConvertAll(inv.Items, item => item.Active));
+		Assert.Equal(new int[] { 0, 3, 1, 7, 1, 0 }, System.Array.ConvertAll(inv.Items, item => item.howmany));
 		Assert.Equal(100, inv.Items[0].Damage);
 		Assert.Same(inv.Form[0].Crafts[4].Img, inv.Items[0].Text);
 		Assert.Same(inv.Form[1].Crafts[1].Img, inv.Items[1].Text);
 		Assert.Same(inv.Form[1].Crafts[3].Img, inv.Items[2].Text);
 		Assert.Same(inv.WoodImg, inv.Items[3].Text);
+		Assert.Same(inv.Form[1].Crafts[8].Img, inv.Items[4].Text);
 		Assert.Equal(1, Count("Wall1"));
 		Assert.Equal(1, Count("Roof"));
 		GameObject[] stoneWalls = GameObject.FindGameObjectsWithTag("StoneWall");
