@@ -72,11 +72,12 @@ public class ZombieSound : MonoBehaviour
                 DistTo.Add(tag);
             }
         }
+        Stop = 0;
         foreach (var tag in DistTo)
         {
             var h = Vector3.Distance(transform.position, tag.transform.position);
-            // Stop counts far monsters this frame and is only reset in the branch below, so it
-            // must equal DistTo.Count in the same frame.
+            // Stop counts the far monsters of this frame, so it equals DistTo.Count only when
+            // every tracked one is far.
             if (h > 30)
                 Stop++;
         }

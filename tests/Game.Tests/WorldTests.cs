@@ -145,15 +145,23 @@ public class WorldTests : SceneTest {
 		Assert.InRange(inv.Heath, 69.9f, 70.1f);
 	}
 	
-	[Fact]
-	public void TheWarningClipPlaysWhileAMonsterIsWithinThirty () {
+	// The player with ZombieSound, and a "Monster" at each distance ahead.
+	static ZombieSound WarningSound (params float[] monsters) {
 		Inventory inv = Walker(Vector3.zero);
 		ZombieSound sound = inv.gameObject.AddComponent<ZombieSound>();
 		sound.Enemy = Scene.Make("Speaker", "Untagged", inv.transform).AddComponent<AudioSource>();
 		sound.EnemyPlay = new AudioClip();
-		GameObject monster = Scene.Make("Monster", "Monster");
-		monster.transform.position = new Vector3(0, 0, 50);
+		foreach(float z in monsters){
+			Scene.Make("Monster", "Monster").transform.position = new Vector3(0, 0, z);
+		}
 		Scene.Activate();
+		return sound;
+	}
+	
+	[Fact]
+	public void TheWarningClipPlaysWhileAMonsterIsWithinThirty () {
+		ZombieSound sound = WarningSound(50);
+		GameObject monster = GameObject.FindWithTag("Monster");
 		Host.Step(2);
 		Assert.False(sound.Enemy.isPlaying);
 		monster.transform.position = new Vector3(0, 0, 20);
@@ -167,6 +175,24 @@ public class WorldTests : SceneTest {
 		Host.Step(2);
 		Object.Destroy(monster);
 		Host.Step(2);
+		Assert.False(sound.Enemy.isPlaying);
+	}
+	
+	[Fact]
+	public void TheWarningClipPlaysOnWhileATrackedMonsterIsNear () {
+		ZombieSound sound = WarningSound(20, 50);
+		GameObject[] monsters = GameObject.FindGameObjectsWithTag("Monster");
+		Host.Step(2);
+		// The clip comes to its end as the first monster goes and the second comes near.
+		sound.Enemy.Stop();
+		monsters[0].transform.position = new Vector3(0, 0, 40);
+		monsters[1].transform.position = new Vector3(0, 0, 20);
+		for(int i = 0; i < 3; i++){
+			Host.Step();
+			Assert.True(sound.Enemy.isPlaying);
+		}
+		monsters[1].transform.position = new Vector3(0, 0, 40);
+		Host.Step();
 		Assert.False(sound.Enemy.isPlaying);
 	}
 	
