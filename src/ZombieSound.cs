@@ -46,10 +46,11 @@ public class ZombieSound : MonoBehaviour
 
         Zombies = GameObject.FindGameObjectsWithTag("Monster").Length;
 
-        // The cached list is refilled when the monster count rises and emptied when it falls, so
-        // it never mirrors the scene exactly.
+        // The cached list is refilled from the scene when the monster count rises and emptied
+        // when it falls.
         if (enemy.Count < Zombies) // добавление нового елемента
         {
+            enemy.Clear();
             enemy.AddRange(GameObject.FindGameObjectsWithTag("Monster"));
         }
         else if (enemy.Count > Zombies) // удаление елемента

@@ -179,7 +179,7 @@ public class WorldTests : SceneTest {
 	}
 	
 	[Fact]
-	public void TheWarningClipPlaysOnWhileATrackedMonsterIsNear () {
+	public void TheWarningClipPlaysOnWhileATrackedMonsterIsNearAndAnotherComes () {
 		ZombieSound sound = WarningSound(20, 50);
 		GameObject[] monsters = GameObject.FindGameObjectsWithTag("Monster");
 		Host.Step(2);
@@ -187,6 +187,12 @@ public class WorldTests : SceneTest {
 		sound.Enemy.Stop();
 		monsters[0].transform.position = new Vector3(0, 0, 40);
 		monsters[1].transform.position = new Vector3(0, 0, 20);
+		for(int i = 0; i < 3; i++){
+			Host.Step();
+			Assert.True(sound.Enemy.isPlaying);
+		}
+		Scene.Make("Monster", "Monster").transform.position = new Vector3(0, 0, 100);
+		Scene.Activate();
 		for(int i = 0; i < 3; i++){
 			Host.Step();
 			Assert.True(sound.Enemy.isPlaying);
