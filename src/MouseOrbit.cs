@@ -238,7 +238,7 @@ public class MouseOrbit : MonoBehaviour {
 				distance -= Time.deltaTime * 25f;
 			}
 			
-			if(inv.Menu == "Game" && down == true && rotate.Contains(pos2) || rotate.Contains(pos3))
+			if(inv.Menu == "Game" && down == true && (rotate.Contains(pos2) || rotate.Contains(pos3)))
 			{	
 				// Yaw is scaled by distance so a far camera sweeps faster per pixel dragged.
 				x += xspeed * xSpeed * distance * 0.02f;
