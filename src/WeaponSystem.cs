@@ -1049,9 +1049,7 @@ public class WeaponSystem : MonoBehaviour {
 			}
 			if(Input.GetMouseButtonDown(1) && Vector3.Distance(this.transform.position,hit.point) < 10){
 				if(Network.isServer){
-					// This call takes its rotation from the BArrow preview rather than from
-					// BArrowTransform, unlike the other buildables.
-					Network.Instantiate(BArrowSpawn,BArrowTransform.transform.position,BArrow.transform.rotation,0);
+					Network.Instantiate(BArrowSpawn,BArrowTransform.transform.position,BArrowTransform.transform.rotation,0);
 				}else{
 					networkView.RPC("Spawn",RPCMode.Server,10,BArrowTransform.transform.position,BArrowTransform.transform.rotation);
 				}
