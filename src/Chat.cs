@@ -103,7 +103,7 @@ public class Chat : MonoBehaviour
 
     void OnGUI()
     {
-        if (Network.peerType != NetworkPeerType.Disconnected && inv.menu == "game" && inv.Menu == "Game")
+        if (Network.peerType != NetworkPeerType.Disconnected && inv != null && inv.menu == "game" && inv.Menu == "Game")
         
         {
 
