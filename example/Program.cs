@@ -11,7 +11,7 @@ static class Program {
 	static EasyButton button;
 	
 	static void Main () {
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "survival-example") + "/";
+		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "survival-example");
 		Random.seed = 7;
 		Build();
 		Tree tree = GameObject.FindWithTag("Tree").GetComponent<Tree>();
@@ -49,7 +49,7 @@ static class Program {
 		
 		PlayerPrefs.SetInt("Save", 1);
 		Host.Step();
-		string file = Application.persistentDataPath + "Data/Save/Save.KS";
+		string file = Application.persistentDataPath + "/Data/Save/Save.KS";
 		System.Console.WriteLine("Save: " + file + " written, " + File.ReadAllLines(file).Length + " lines; Save pref now " + PlayerPrefs.GetInt("Save"));
 		
 		Host.Reset();

@@ -87,9 +87,8 @@ public class Loading : MonoBehaviour
 		// Raised for the whole restore so Inventory can tell restored values from play changes; it
 		// is lowered only if Load finishes without throwing.
 		inv.loading = true;
-		// The path is joined with no separator, so the folder name is appended straight onto
-		// persistentDataPath.
-		string path = Application.persistentDataPath + "Data/Save/Save.KS";
+		// persistentDataPath ends without a separator, so the path adds one.
+		string path = Application.persistentDataPath + "/Data/Save/Save.KS";
 		// The reader is closed when the restore ends, even if it throws partway.
 		using(StreamReader reader = new StreamReader(path))
 		if(reader != null)

@@ -21,11 +21,11 @@ public class Saving : MonoBehaviour {
 	void Start () {
 		// StreamWriter does not create missing folders, so the folder must exist before Save opens
 		// the file.
-		if (!Directory.Exists(Application.persistentDataPath+"Data/Save"))
+		if (!Directory.Exists(Application.persistentDataPath+"/Data/Save"))
 		{
-			Directory.CreateDirectory(Application.persistentDataPath+"Data/Save");
+			Directory.CreateDirectory(Application.persistentDataPath+"/Data/Save");
 		}
-		filename= Application.persistentDataPath+"Data/Save/Save.KS";
+		filename= Application.persistentDataPath+"/Data/Save/Save.KS";
 	
 	}
 	void Update () {

@@ -6,7 +6,7 @@ using Xunit;
 // J1, J2: Saving and Loading.
 public class SaveLoadTests : SceneTest {
 	
-	static readonly string folder = Path.Combine(Path.GetTempPath(), "save-load-tests") + "/";
+	static readonly string folder = Path.Combine(Path.GetTempPath(), "save-load-tests");
 	
 	public SaveLoadTests () {
 		Application.persistentDataPath = folder;
@@ -65,7 +65,7 @@ public class SaveLoadTests : SceneTest {
 	[Fact]
 	public void SavingWritesPoseVitalsCountsSlotsAndStructuresInOrder () {
 		Save();
-		string[] lines = File.ReadAllLines(folder + "Data/Save/Save.KS");
+		string[] lines = File.ReadAllLines(folder + "/Data/Save/Save.KS");
 		Assert.Equal(0, PlayerPrefs.GetInt("Save"));
 		Assert.Equal(22 + 6 * 9 + 4 * 6, lines.Length);
 		Lines(lines, 0, 4f, 1f, -2f, 0f, 90f, 0f, "75", "0", "0", "20", "0");
@@ -80,7 +80,7 @@ public class SaveLoadTests : SceneTest {
 		Save();
 		Inventory inv = Reload(1);
 		Assert.Equal(0, PlayerPrefs.GetInt("Load"));
-		Assert.DoesNotContain(folder + "Data/Save/Save.KS", new DirectoryInfo("/proc/self/fd").GetFiles().Select(fd => fd.LinkTarget));
+		Assert.DoesNotContain(folder + "/Data/Save/Save.KS", new DirectoryInfo("/proc/self/fd").GetFiles().Select(fd => fd.LinkTarget));
 		Near(new Vector3(4, 1, -2), inv.transform.position);
 		Near(new Vector3(0, 90, 0), inv.transform.eulerAngles);
 		Assert.Equal(75, inv.Heath);
