@@ -72,9 +72,10 @@ public class AI : MonoBehaviour
     float timer2;
     void Start () {
         animation.wrapMode = WrapMode.Loop;
-        if (GameObject.FindWithTag("Player") != null)
+        GameObject player = GameObject.FindWithTag("Player");
+        if (player != null)
         {
-            target = GameObject.FindWithTag("Player").transform;
+            target = player.transform;
             inv = target.GetComponent<Inventory>();
         }
     }

@@ -15,17 +15,20 @@ public class NameRot : MonoBehaviour
 		GameObject mp = GameObject.FindGameObjectWithTag("MP");
 		if(mp != null && mp.GetComponent<NetworkManager>().MyPlayer != null)
 		{
-			player = GameObject.FindGameObjectWithTag("MP").GetComponent<NetworkManager>().MyPlayer.GetComponent<ToNet>().Player.gameObject;
+			player = mp.GetComponent<NetworkManager>().MyPlayer.GetComponent<ToNet>().Player.gameObject;
 		}
 	}
 	void LateUpdate () 
 	{
-		GameObject mp = GameObject.FindGameObjectWithTag("MP");
-		if(player == null && mp != null && mp.GetComponent<NetworkManager>().MyPlayer != null)
+		if(player == null)
 		{
 			// Retried every frame while there is no network manager or its local player is not yet
 			// assigned.
-			player = GameObject.FindGameObjectWithTag("MP").GetComponent<NetworkManager>().MyPlayer.GetComponent<ToNet>().Player.gameObject;
+			GameObject mp = GameObject.FindGameObjectWithTag("MP");
+			if(mp != null && mp.GetComponent<NetworkManager>().MyPlayer != null)
+			{
+				player = mp.GetComponent<NetworkManager>().MyPlayer.GetComponent<ToNet>().Player.gameObject;
+			}
 		}
 		if(player != null)
 		{
