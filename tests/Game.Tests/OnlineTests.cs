@@ -97,6 +97,7 @@ public class OnlineTests : SceneTest {
 		Scene.Activate();
 		Host.Step();
 		other.networkView.RPC("SetUsername", RPCMode.AllBuffered, "Ann");
+		// Until the local player is assigned, the label waits for it.
 		Host.Step();
 		Assert.True(mesh.enabled);
 		nm.MyPlayer = localRoot;
