@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J3-J8: WeaponSystem with GetItem, Tree, Stone, AI and Inventory.
+// WeaponSystem with GetItem, Tree, Stone, AI and Inventory.
 public class ActionTests : SceneTest {
 	
 	static readonly string[] models = { "StoneAxe", "IronAxe", "StonePick", "IronPick", "StoneHammer", "IronHammer", "Torch" };

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J11-J13: movement and its clips, the orbiting camera, the radar arrows.
+// Movement and its clips, the orbiting camera, the radar arrows.
 public class MovementTests : SceneTest {
 	
 	static void Touches (float x1, float x2, TouchPhase phase) {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J14, J15: the chat and the name tags, in an online scene.
+// The chat and the name tags, in an online scene.
 public class OnlineTests : SceneTest {
 	
 	// The online scene as the game sets it up for the chat: MP with the local player's inventory and

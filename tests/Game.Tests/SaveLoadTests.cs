@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J1, J2: Saving and Loading.
+// Saving and Loading.
 public class SaveLoadTests : SceneTest {
 	
 	static readonly string folder = Path.Combine(Path.GetTempPath(), "save-load-tests");

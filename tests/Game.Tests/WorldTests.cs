@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J9, J10, J16, J17: the monster, the trap, ambient sound and timed removal.
+// The monster, the trap, ambient sound and timed removal.
 public class WorldTests : SceneTest {
 	
 	const string take = "C4D Animation Take";
