@@ -139,14 +139,14 @@ public class Loading : MonoBehaviour
 					// Nine lines per slot, in this order; textures are not stored and are rebuilt
 					// from Active below.
 					inv.Items[i].canhowmany = Convert.ToBoolean(reader.ReadLine());
-					inv.Items[i].Active = Convert.ToString(reader.ReadLine());
+					inv.Items[i].Active = reader.ReadLine();
 					inv.Items[i].Damage = Convert.ToSingle(reader.ReadLine());
 					inv.Items[i].canGetDamage = Convert.ToBoolean(reader.ReadLine());
 					inv.Items[i].have = Convert.ToBoolean(reader.ReadLine());
 					inv.Items[i].howmany = Convert.ToInt32(reader.ReadLine());
 					inv.Items[i].HPDamage = Convert.ToSingle(reader.ReadLine());
 					inv.Items[i].loock = Convert.ToBoolean(reader.ReadLine());
-					inv.Items[i].Type = Convert.ToString(reader.ReadLine());
+					inv.Items[i].Type = reader.ReadLine();
 
 					// Icons are looked up by the Active key in fixed Form and Crafts positions;
 					// reordering the craft lists in Inventory changes which icon a loaded item
@@ -259,9 +259,8 @@ public class Loading : MonoBehaviour
 					pos[0] = Convert.ToSingle(reader.ReadLine());
 					pos[1] = Convert.ToSingle(reader.ReadLine());
 					pos[2] = Convert.ToSingle(reader.ReadLine());
-					Vector3 rott = new Vector3(pos[0], pos[1], pos[2]);
-					// rott holds the position and rot the rotation despite their names.
-					Instantiate(Stool,rott, rot);
+					Vector3 position = new Vector3(pos[0], pos[1], pos[2]);
+					Instantiate(Stool,position, rot);
 				}
 				for(int i = 0; i < Objects[1]; i++)
 				{
@@ -273,8 +272,8 @@ public class Loading : MonoBehaviour
 					pos[0] = Convert.ToSingle(reader.ReadLine());
 					pos[1] = Convert.ToSingle(reader.ReadLine());
 					pos[2] = Convert.ToSingle(reader.ReadLine());
-					Vector3 rott = new Vector3(pos[0], pos[1], pos[2]);
-					Instantiate(Table,rott, rot);
+					Vector3 position = new Vector3(pos[0], pos[1], pos[2]);
+					Instantiate(Table,position, rot);
 				}
 				for(int i = 0; i < Objects[2]; i++)
 				{
@@ -286,8 +285,8 @@ public class Loading : MonoBehaviour
 					pos[0] = Convert.ToSingle(reader.ReadLine());
 					pos[1] = Convert.ToSingle(reader.ReadLine());
 					pos[2] = Convert.ToSingle(reader.ReadLine());
-					Vector3 rott = new Vector3(pos[0], pos[1], pos[2]);
-					Instantiate(Trap1,rott, rot);
+					Vector3 position = new Vector3(pos[0], pos[1], pos[2]);
+					Instantiate(Trap1,position, rot);
 				}
 				for(int i = 0; i < Objects[3]; i++)
 				{
@@ -299,8 +298,8 @@ public class Loading : MonoBehaviour
 					pos[0] = Convert.ToSingle(reader.ReadLine());
 					pos[1] = Convert.ToSingle(reader.ReadLine());
 					pos[2] = Convert.ToSingle(reader.ReadLine());
-					Vector3 rott = new Vector3(pos[0], pos[1], pos[2]);
-					Instantiate(Wall1,rott, rot);
+					Vector3 position = new Vector3(pos[0], pos[1], pos[2]);
+					Instantiate(Wall1,position, rot);
 				}
 				for(int i = 0; i < Objects[4]; i++)
 				{
@@ -312,8 +311,8 @@ public class Loading : MonoBehaviour
 					pos[0] = Convert.ToSingle(reader.ReadLine());
 					pos[1] = Convert.ToSingle(reader.ReadLine());
 					pos[2] = Convert.ToSingle(reader.ReadLine());
-					Vector3 rott = new Vector3(pos[0], pos[1], pos[2]);
-					Instantiate(Wall2,rott, rot);
+					Vector3 position = new Vector3(pos[0], pos[1], pos[2]);
+					Instantiate(Wall2,position, rot);
 				}
 				for(int i = 0; i < Objects[5]; i++)
 				{
@@ -325,8 +324,8 @@ public class Loading : MonoBehaviour
 					pos[0] = Convert.ToSingle(reader.ReadLine());
 					pos[1] = Convert.ToSingle(reader.ReadLine());
 					pos[2] = Convert.ToSingle(reader.ReadLine());
-					Vector3 rott = new Vector3(pos[0], pos[1], pos[2]);
-					Instantiate(BasicFire,rott, rot);
+					Vector3 position = new Vector3(pos[0], pos[1], pos[2]);
+					Instantiate(BasicFire,position, rot);
 				}
 				for(int i = 0; i < Objects[6]; i++)
 				{
@@ -338,8 +337,8 @@ public class Loading : MonoBehaviour
 					pos[0] = Convert.ToSingle(reader.ReadLine());
 					pos[1] = Convert.ToSingle(reader.ReadLine());
 					pos[2] = Convert.ToSingle(reader.ReadLine());
-					Vector3 rott = new Vector3(pos[0], pos[1], pos[2]);
-					Instantiate(Bench,rott, rot);
+					Vector3 position = new Vector3(pos[0], pos[1], pos[2]);
+					Instantiate(Bench,position, rot);
 				}
 				for(int i = 0; i < Objects[7]; i++)
 				{
@@ -351,8 +350,8 @@ public class Loading : MonoBehaviour
 					pos[0] = Convert.ToSingle(reader.ReadLine());
 					pos[1] = Convert.ToSingle(reader.ReadLine());
 					pos[2] = Convert.ToSingle(reader.ReadLine());
-					Vector3 rott = new Vector3(pos[0], pos[1], pos[2]);
-					Instantiate(StoneWall,rott, rot);
+					Vector3 position = new Vector3(pos[0], pos[1], pos[2]);
+					Instantiate(StoneWall,position, rot);
 				}
 				for(int i = 0; i < Objects[8]; i++)
 				{
@@ -364,8 +363,8 @@ public class Loading : MonoBehaviour
 					pos[0] = Convert.ToSingle(reader.ReadLine());
 					pos[1] = Convert.ToSingle(reader.ReadLine());
 					pos[2] = Convert.ToSingle(reader.ReadLine());
-					Vector3 rott = new Vector3(pos[0], pos[1], pos[2]);
-					Instantiate(Roof,rott, rot);
+					Vector3 position = new Vector3(pos[0], pos[1], pos[2]);
+					Instantiate(Roof,position, rot);
 				}
 				for(int i = 0; i < Objects[9]; i++)
 				{
@@ -377,8 +376,8 @@ public class Loading : MonoBehaviour
 					pos[0] = Convert.ToSingle(reader.ReadLine());
 					pos[1] = Convert.ToSingle(reader.ReadLine());
 					pos[2] = Convert.ToSingle(reader.ReadLine());
-					Vector3 rott = new Vector3(pos[0], pos[1], pos[2]);
-					Instantiate(Shack,rott, rot);
+					Vector3 position = new Vector3(pos[0], pos[1], pos[2]);
+					Instantiate(Shack,position, rot);
 				}
 				for(int i = 0; i < Objects[10]; i++)
 				{
@@ -390,8 +389,8 @@ public class Loading : MonoBehaviour
 					pos[0] = Convert.ToSingle(reader.ReadLine());
 					pos[1] = Convert.ToSingle(reader.ReadLine());
 					pos[2] = Convert.ToSingle(reader.ReadLine());
-					Vector3 rott = new Vector3(pos[0], pos[1], pos[2]);
-					Instantiate(BArrow,rott, rot);
+					Vector3 position = new Vector3(pos[0], pos[1], pos[2]);
+					Instantiate(BArrow,position, rot);
 				}
 				
 				
