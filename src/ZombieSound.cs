@@ -60,26 +60,26 @@ public class ZombieSound : MonoBehaviour
         }
 
 
-        foreach (var tag in enemy)
+        foreach (var monster in enemy)
         {
-            var h = Vector3.Distance(transform.position, tag.transform.position);
+            var distance = Vector3.Distance(transform.position, monster.transform.position);
 
             // Only the monster that starts the clip is added to DistTo; others in range while it
             // plays are not tracked.
-            if (h < 30 && !Enemy.audio.isPlaying)
+            if (distance < 30 && !Enemy.audio.isPlaying)
             {
                 Enemy.audio.clip = EnemyPlay;
                 Enemy.audio.Play();
-                DistTo.Add(tag);
+                DistTo.Add(monster);
             }
         }
         Stop = 0;
-        foreach (var tag in DistTo)
+        foreach (var monster in DistTo)
         {
-            var h = Vector3.Distance(transform.position, tag.transform.position);
+            var distance = Vector3.Distance(transform.position, monster.transform.position);
             // Stop counts the far monsters of this frame, so it equals DistTo.Count only when
             // every tracked one is far.
-            if (h > 30)
+            if (distance > 30)
                 Stop++;
         }
 
