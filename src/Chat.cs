@@ -157,8 +157,8 @@ public class Chat : MonoBehaviour
         communication = username + " connected to server" + "\n\n" + communication;
     }
     [RPC]
-    void Server(string Sendmassange)
+    void Server(string message)
     {
-        communication = Sendmassange + "\n\n" + communication;
+        communication = message + "\n\n" + communication;
     }
 }
