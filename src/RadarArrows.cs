@@ -20,7 +20,6 @@ public class RadarArrows : MonoBehaviour
 
     void Start()
     {
-        Camera cact = gameObject.GetComponent<Camera>();
         if (GameObject.FindGameObjectWithTag("MP") != null)
         {
             // Copies of other players' cameras draw no arrows.
@@ -32,7 +31,7 @@ public class RadarArrows : MonoBehaviour
         }
         if (gameObject.GetComponent<Camera>())
         {
-            cam = cact;
+            cam = gameObject.GetComponent<Camera>();
             if (arrow != null)
                 errorless = true;
             else
