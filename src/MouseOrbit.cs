@@ -94,8 +94,8 @@ public class MouseOrbit : MonoBehaviour {
 		// remain.
 		fingerId1--;
 		down = false;
-		fingerdist = 00;
-		oldDist = 00;
+		fingerdist = 0;
+		oldDist = 0;
 		pos = new Vector2(0,0);
 		
 	}
